@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The tests share the stand-in's static state (installed packages, quit, the console): keep them in this class.
+// The tests share the stand-in's static state: keep them in one class.
 public class MenuHandlerTests
 {
     readonly StringWriter log = new StringWriter();
