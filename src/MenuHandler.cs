@@ -43,7 +43,7 @@ public class MenuHandler : MonoBehaviour
 
         Debug.Log("MenuHandler -> start process: shutdown evdatro");
 
-        ProcessStartInfo process_start_info = new ProcessStartInfo("/bin/sh");
+        ProcessStartInfo process_start_info = new ProcessStartInfo("sh");
 
 
         process_start_info.CreateNoWindow = true;
