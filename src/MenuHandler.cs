@@ -88,9 +88,9 @@ public class MenuHandler : MonoBehaviour
 
         bool error = false;
 
-        AndroidJavaClass js = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
-        AndroidJavaObject currentActivity = js.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
         AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
 
@@ -128,7 +128,7 @@ public class MenuHandler : MonoBehaviour
             // it.
             currentActivity.Call("finishAndRemoveTask");
 
-            js.Dispose();
+            unityPlayer.Dispose();
             currentActivity.Dispose();
             packageManager.Dispose();
             launchIntent.Dispose();
